@@ -1,0 +1,60 @@
+using System;
+
+namespace SideBar
+{
+    /// <summary>
+    /// C++ flavour. Comment, variable, function and const stubs match the C# ones; only property
+    /// and class differ.
+    /// </summary>
+    public class CPP : CodeFeatures
+    {
+        private string commentString = "//";
+        public override string Comment(string str)
+        {
+            string s = commentString.AppendEndOfWhitespacePerLine(str);
+            return s;
+        }
+
+        public override string FormatVariable(string var)
+        {
+            var = var.WhiteSpaceToChar('_').LowerCase();
+            string s = "int "+var+";\n";
+            return s;
+        }
+
+        public override string FormatProperty(string var)
+        {
+            var = var.WhiteSpaceToChar('_').LowerCase();
+            // s1 returns the field and s2 takes the new value as prop.
+            string s1 = "int " + var+"() { return " + var + "; }\n";
+            string s2 = "int " + var+"(int prop) { " + var + " = prop; }\n";
+
+            // The field goes under private: and both accessors follow public:, so reordering s1,
+            // s2 changes their access.
+            string s = "private:\nint " + var+";\npublic:"+s1+s2;  //generate Private Integer as well as get and set property functions.
+            return s;
+        }
+
+        public override string FormatFunction(string var)
+        {
+            var = var.WordCase().WhiteSpaceToChar('_');
+            string s = "int "+ var+"()\n{\n\n}\n";
+            return s;
+        }
+
+        public override string FormatConst(string var)
+        {
+            var = var.UpperCase().WhiteSpaceToChar('_');
+            string s = "const int " + var +" = 0;";
+            return s;
+        }
+
+        public override string FormatClass(string var)
+        {
+            var = var.WordCase().WhiteSpaceToChar('_');
+            // Access is set by private and public sections, not per member.
+            string s = "class "+var+"\n{\nprivate:\n//Variables\n\npublic:\n//properties & functions\n}\n";
+            return s;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace SideBar
+{
+    /// <summary>
+    /// The kinds of content the clipboard can hold; Other covers anything not listed.
+    /// </summary>
+    enum ClipboardType
+    {
+        Audio,
+        FileList,
+        Image,
+        Text,
+        Other
+    }
+}
