@@ -58,8 +58,24 @@ namespace SideBar
             return s;
         }
 
+        /// <summary>
+        /// Changes the case of a text snapshot: id 0 UpperCase, 1 LowerCase, 2 InvertCase,
+        /// 3 WordCase, 4 SentanceCase. The preview and every string format change together;
+        /// another id, or a snapshot that is not text, is left as it is.
+        /// </summary>
         public void ChangeCase(int id)
         {
+            Func<string, string>[] changes = { StringAdvanced.UpperCase, StringAdvanced.LowerCase,
+                StringAdvanced.InvertCase, StringAdvanced.WordCase, StringAdvanced.SentanceCase };
+            if (type != ClipboardType.Text || id < 0 || id >= changes.Length)
+                return;
+            displayText = changes[id](displayText);
+            foreach (string format in data.Keys.ToList())
+            {
+                string text = data[format] as string;
+                if (text != null)
+                    data[format] = changes[id](text);
+            }
         }
         //put Image and Text onto a Button or something like that
         public void FillControl(ButtonBase target)

@@ -8,6 +8,7 @@ namespace SideBar
     /// </summary>
     enum ClipboardType
     {
+        Empty,
         Audio,
         FileList,
         Image,

@@ -295,7 +295,7 @@ namespace SideBar
 			// layout.
 			int hdrheight	= (int)(Font.Size + 14f);
 			//设置ItemsBox.Bounds
-			m_ItemsBox.Bounds = new Rectangle(0,hdrheight * (index+1),this.Width,this.Height - m_Groups.TotalHeight);
+			m_ItemsBox.Bounds = new Rectangle(0,hdrheight * (index+1),this.Width,this.Height - hdrheight * m_Groups.Count);
 			//设置Group.Bounds
 			for (int i = 0; i < m_Groups.Count; ++ i)
 			{

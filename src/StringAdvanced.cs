@@ -9,12 +9,12 @@ namespace SideBar
     /// </summary>
     public static class StringAdvanced
     {
-        public static string UpperCase(string str)
+        public static string UpperCase(this string str)
         {
             return str.ToUpper();
         }
 
-        public static string LowerCase(string str)
+        public static string LowerCase(this string str)
         {
             return str.ToLower();
         }
@@ -84,7 +84,7 @@ namespace SideBar
         /// Any non-letter, including digits and apostrophes, starts a new word, so "it's" becomes
         /// "It'S".
         /// </summary>
-        public static string WordCase(string str)
+        public static string WordCase(this string str)
         {
             char[] titlecased = new char[str.Length];
 
@@ -181,7 +181,7 @@ namespace SideBar
         /// <summary>
         /// Same collapsing rule as Underscore with a caller-chosen replacement character.
         /// </summary>
-        public static string WhiteSpaceToChar(string str, char replacement)
+        public static string WhiteSpaceToChar(this string str, char replacement)
         {
             char[] striped = new char[str.Length];
             char[] newlines = new char[2] { '\r', '\n' };
@@ -283,7 +283,7 @@ namespace SideBar
         /// Inserts appendStr before the first non-blank character of each line; blank lines get
         /// nothing because the scan skips line breaks too.
         /// </summary>
-        public static string AppendEndOfWhitespacePerLine(string appendStr, string str)
+        public static string AppendEndOfWhitespacePerLine(this string appendStr, string str)
         {
             char[] trimContains = new char[5] { ' ', '\u0000', '\t', '\r', '\n' };
             char[] newlines = new char[2] { '\r', '\n' };
@@ -323,14 +323,29 @@ namespace SideBar
             }
         }
     
+        /// <summary>
+        /// Puts appendStr at the start of every line, blank lines too; a line starts at the
+        /// beginning and after each LF, so "\r\n" and "\n" breaks stay as they are.
+        /// </summary>
         public static string AppendStartLinePerLine(string appendStr, string str)
         {
-            return "";
+            return appendStr + str.Replace("\n", "\n" + appendStr);
         }
 
+        /// <summary>
+        /// Puts appendStr at the end of every line, before its "\r\n" or "\n".
+        /// </summary>
         public static string AppendEndOfLinePerLine(string appendStr, string str)
         {
-            return "";
+            string[] lines = str.Split('\n');
+
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string line = lines[i];
+                lines[i] = line.EndsWith("\r") ? line.Insert(line.Length - 1, appendStr) : line + appendStr;
+            }
+
+            return String.Join("\n", lines);
         }
 
     }
