@@ -26,12 +26,12 @@ namespace SideBar
         {
             var = var.WhiteSpaceToChar('_').LowerCase();
             // s1 returns the field and s2 takes the new value as prop.
-            string s1 = "int " + var+"() { return " + var + "; }\n";
-            string s2 = "int " + var+"(int prop) { " + var + " = prop; }\n";
+            string s1 = "int " + var+"() { return m_" + var + "; }\n";
+            string s2 = "void " + var+"(int prop) { m_" + var + " = prop; }\n";
 
             // The field goes under private: and both accessors follow public:, so reordering s1,
             // s2 changes their access.
-            string s = "private:\nint " + var+";\npublic:"+s1+s2;  //generate Private Integer as well as get and set property functions.
+            string s = "private:\nint m_" + var+";\npublic:"+s1+s2;  //generate Private Integer as well as get and set property functions.
             return s;
         }
 
@@ -53,7 +53,7 @@ namespace SideBar
         {
             var = var.WordCase().WhiteSpaceToChar('_');
             // Access is set by private and public sections, not per member.
-            string s = "class "+var+"\n{\nprivate:\n//Variables\n\npublic:\n//properties & functions\n}\n";
+            string s = "class "+var+"\n{\nprivate:\n//Variables\n\npublic:\n//properties & functions\n};\n";
             return s;
         }
     }

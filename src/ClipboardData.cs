@@ -31,31 +31,33 @@ namespace SideBar
         /// </summary>
         string reduceString(Control con, int size, string str)
         {
-            Graphics g = con.CreateGraphics();
-            int n = str.Length;
-            string s = str;
+            using (Graphics g = con.CreateGraphics())
+            {
+                int n = str.Length;
+                string s = str;
 
-            float width = g.MeasureString(s, con.Font).Width;
-            if (width < size) return str;
-            // Coarse pass halves the kept length until it fits, e.g. 100 chars: 50 too wide, 25
-            // fits.
-            while (n > 1)
-            {
-                s = "..." + str.Substring(str.Length - n);
-                width = g.MeasureString(s, con.Font).Width;
-                if(width>size) n /= 2;
-                else break;
+                float width = g.MeasureString(s, con.Font).Width;
+                if (width < size) return str;
+                // Coarse pass halves the kept length until it fits, e.g. 100 chars: 50 too wide,
+                // 25 fits.
+                while (n > 1)
+                {
+                    s = "..." + str.Substring(str.Length - n);
+                    width = g.MeasureString(s, con.Font).Width;
+                    if(width>size) n /= 2;
+                    else break;
+                }
+                // Fine pass grows it one char at a time (26, 27…) and returns the last length that
+                // fitted.
+                while (n < str.Length)
+                {
+                    s = "..." + str.Substring(str.Length - n);
+                    width = g.MeasureString(s, con.Font).Width;
+                    if (width < size) n++;
+                    else return "..." + str.Substring(str.Length - (n - 1));
+                }
+                return s;
             }
-            // Fine pass grows it one char at a time (26, 27…) and returns the last length that
-            // fitted.
-            while (n < str.Length)
-            {
-                s = "..." + str.Substring(str.Length - n);
-                width = g.MeasureString(s, con.Font).Width;
-                if (width < size) n++;
-                else return "..." + str.Substring(str.Length - (n - 1));
-            }
-            return s;
         }
 
         /// <summary>
@@ -128,7 +130,8 @@ namespace SideBar
             {
                 cd.displayText = "";
                 // The preview is stretched to 128x64 whatever its aspect ratio.
-                cd.displayImage = new Bitmap(Clipboard.GetImage(), 128, 64);
+                using (Image image = Clipboard.GetImage())
+                    cd.displayImage = new Bitmap(image, 128, 64);
                 cd.type = ClipboardType.Image;
             }
             else if (Clipboard.ContainsText())

@@ -103,6 +103,11 @@ namespace SideBar
 			{
 				if(components != null)
 					components.Dispose();
+				m_Brush.Dispose();
+				m_Pen.Dispose();
+				m_CursorDrag.Dispose();
+				if (m_CtlGraphics != null)
+					m_CtlGraphics.Dispose();
 			}
 			base.Dispose( disposing );
 
@@ -546,9 +551,10 @@ namespace SideBar
 				if (m_CtlGraphics != null)
 					m_CtlGraphics.Dispose();
 				SbItem item = (SbItem)m_DownComponent;
-				// The item leaves its own group and is inserted into the visible group, which may
-				// be a different group.
-				item.Parent.Items.Remove(item);
+				// Dropped inside the items box, the item leaves its own group and is inserted into
+				// the visible group, which may be a different group; elsewhere it stays where it was.
+				if (m_ItemsBox.GetIndexOfDragPos(e.X,e.Y) >= 0)
+					item.Parent.Items.Remove(item);
 				int pos = m_ItemsBox.GetIndexOfDragPos(e.X,e.Y);
 				if (pos >= 0)
 					m_ItemsBox.Items.Insert(pos,item);

@@ -185,10 +185,12 @@ namespace SideBar.Tests
             m_Bar.Up(from.X, below);
             Assert.Equal(new[] { "Item 1", "Item 2", "Item 0" }, Texts(m_First));
 
-            // A plain click leaves the item where it is.
+            // A plain click, or a drop outside the items box, leaves the item where it is.
             m_Bar.PaintToBitmap().Dispose();
             Point last = Centre(m_First.Items[2]);
             m_Bar.ClickAt(last.X, last.Y + 5);
+            m_Bar.Down(last.X, last.Y);
+            m_Bar.Up(last.X + m_Bar.Width, last.Y);
             Assert.Equal(new[] { "Item 1", "Item 2", "Item 0" }, Texts(m_First));
 
             // Over a header the drag opens that group; the drop goes into it.

@@ -21,9 +21,9 @@ namespace SideBar.Tests
         {
             CodeFeatures code = new CPP();
             Assert.Equal("//first\r\n//second", code.Comment("first\r\nsecond"));
-            Assert.Equal("private:\nint my_value;\npublic:int my_value() { return my_value; }\nint my_value(int prop) { my_value = prop; }\n",
+            Assert.Equal("private:\nint m_my_value;\npublic:int my_value() { return m_my_value; }\nvoid my_value(int prop) { m_my_value = prop; }\n",
                 code.FormatProperty("My Value"));
-            Assert.Equal("class Big_Thing\n{\nprivate:\n//Variables\n\npublic:\n//properties & functions\n}\n", code.FormatClass("big thing"));
+            Assert.Equal("class Big_Thing\n{\nprivate:\n//Variables\n\npublic:\n//properties & functions\n};\n", code.FormatClass("big thing"));
         }
 
         [Fact]
