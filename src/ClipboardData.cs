@@ -47,8 +47,8 @@ namespace SideBar
                     if(width>size) n /= 2;
                     else break;
                 }
-                // Fine pass grows it one char at a time (26, 27…) and returns the last length that
-                // fitted.
+                // Fine pass grows it one char at a time (26, 27…) and returns the last length
+                // that fitted.
                 while (n < str.Length)
                 {
                     s = "..." + str.Substring(str.Length - n);
