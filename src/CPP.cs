@@ -11,15 +11,13 @@ namespace SideBar
         private string commentString = "//";
         public override string Comment(string str)
         {
-            string s = commentString.AppendEndOfWhitespacePerLine(str);
-            return s;
+            return commentString.AppendEndOfWhitespacePerLine(str);
         }
 
         public override string FormatVariable(string var)
         {
             var = var.WhiteSpaceToChar('_').LowerCase();
-            string s = "int "+var+";\n";
-            return s;
+            return "int "+var+";\n";
         }
 
         public override string FormatProperty(string var)
@@ -31,30 +29,26 @@ namespace SideBar
 
             // The field goes under private: and both accessors follow public:, so reordering s1,
             // s2 changes their access.
-            string s = "private:\nint m_" + var+";\npublic:"+s1+s2;  //generate Private Integer as well as get and set property functions.
-            return s;
+            return "private:\nint m_" + var+";\npublic:"+s1+s2;  //generate Private Integer as well as get and set property functions.
         }
 
         public override string FormatFunction(string var)
         {
             var = var.WordCase().WhiteSpaceToChar('_');
-            string s = "int "+ var+"()\n{\n\n}\n";
-            return s;
+            return "int "+ var+"()\n{\n\n}\n";
         }
 
         public override string FormatConst(string var)
         {
             var = var.UpperCase().WhiteSpaceToChar('_');
-            string s = "const int " + var +" = 0;";
-            return s;
+            return "const int " + var +" = 0;";
         }
 
         public override string FormatClass(string var)
         {
             var = var.WordCase().WhiteSpaceToChar('_');
             // Access is set by private and public sections, not per member.
-            string s = "class "+var+"\n{\nprivate:\n//Variables\n\npublic:\n//properties & functions\n};\n";
-            return s;
+            return "class "+var+"\n{\nprivate:\n//Variables\n\npublic:\n//properties & functions\n};\n";
         }
     }
 }
