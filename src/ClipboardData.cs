@@ -95,7 +95,6 @@ namespace SideBar
         }
         public void WriteToClipboard()
         {
-            Dictionary<string, object> data = this.data;
             DataObject dao = new DataObject();
             foreach (var kvp in data)
                 dao.SetData(kvp.Key, kvp.Value);
@@ -145,12 +144,11 @@ namespace SideBar
                 // formats.
                 IDataObject ido = Clipboard.GetDataObject();
                 Dictionary<string, object> tempData = new Dictionary<string, object>();
-                string[] Format = ido.GetFormats();
+                string[] formats = ido.GetFormats();
                 string formatString = "";
-                foreach (string s in Format)
+                foreach (string s in formats)
                 {
-                    object obj = ido.GetData(s);
-                    tempData.Add(s, obj);
+                    tempData.Add(s, ido.GetData(s));
                     formatString += s + "\n";
                 }
                 cd.data = tempData;
