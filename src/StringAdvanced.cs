@@ -25,22 +25,22 @@ namespace SideBar
         /// </summary>
         public static string InvertCase(string str)
         {
-            char[] inversioned = new char[str.Length];
+            char[] inverted = new char[str.Length];
 
-            for(int i = 0; i < inversioned.Length; i++)
+            for(int i = 0; i < inverted.Length; i++)
             {
                 char letter = str[i];
                 if (Char.IsLetter(letter))
                 {
-                    inversioned[i] = Char.IsUpper(letter) ? Char.ToLower(letter) : Char.ToUpper(letter);
+                    inverted[i] = Char.IsUpper(letter) ? Char.ToLower(letter) : Char.ToUpper(letter);
                 }
                 else
                 {
-                    inversioned[i] = letter;
+                    inverted[i] = letter;
                 }
             }
 
-            return new string(inversioned);
+            return new string(inverted);
         }
 
         /// <summary>
@@ -183,13 +183,13 @@ namespace SideBar
         /// </summary>
         public static string WhiteSpaceToChar(this string str, char replacement)
         {
-            char[] striped = new char[str.Length];
+            char[] replaced = new char[str.Length];
             char[] newlines = new char[2] { '\r', '\n' };
             int u = 0;
 
-            bool lastWasUnderscore = false;
+            bool lastWasReplacement = false;
 
-            for(int i = 0; i < striped.Length; i++)
+            for(int i = 0; i < replaced.Length; i++)
             {
                 char c = str[i];
 
@@ -197,20 +197,20 @@ namespace SideBar
 
                 if(Char.IsWhiteSpace(c) && !isNewLine)
                 {
-                    if(!lastWasUnderscore)
+                    if(!lastWasReplacement)
                     {
-                        striped[u++] = replacement;
-                        lastWasUnderscore = true;
+                        replaced[u++] = replacement;
+                        lastWasReplacement = true;
                     }
                 }
                 else
                 {
-                    striped[u++] = c;
-                    lastWasUnderscore = false;
+                    replaced[u++] = c;
+                    lastWasReplacement = false;
                 }
             }
 
-            return new string(striped, 0, u);
+            return new string(replaced, 0, u);
         }
 
         /// <summary>
