@@ -125,7 +125,7 @@ namespace SideBar
 			//
 			this.BackColor = System.Drawing.SystemColors.ControlDark;
 			this.Name = "SideBar";
-			this.Size = new System.Drawing.Size(120, 320);
+			this.Size = new System.Drawing.Size(SbDef.DEFAULT_SBWIDTH, 320);
 			this.ForeColorChanged += new System.EventHandler(this.SideBar_ForeColorChanged);
 			this.Resize += new System.EventHandler(this.SideBar_Resize);
 			this.SizeChanged += new System.EventHandler(this.SideBar_SizeChanged);
